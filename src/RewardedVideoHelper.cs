@@ -1,0 +1,58 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class RewardedVideoHelper :  MonoBehaviour {
+
+    public Button m_VideoPlayButton;
+
+	public GameObject VideoObjectToHide;
+	public Text	_CointText;
+
+    private void Start()
+    {
+        // Stays disabled until the manager raises RewardedVideoLoaded.
+        m_VideoPlayButton.interactable = false;
+    }
+
+    private void OnEnable()
+    {
+        // Subscribed here and removed in OnDisable, so a disabled helper neither enables the
+        // button nor awards coins.
+        Singleton<Z.AdsManager>.Instance.RewardedAdsManager.RewardedVideoLoaded += VideoLoaded;
+        Singleton<Z.AdsManager>.Instance.RewardedAdsManager.RewardedVideoCompleted += RewardedVideoCompleted;
+    }
+
+    private void Awake()
+    {
+    }
+
+    public void showVideo()
+    {
+        Debug.Log("Showing Rewarded Video");
+        Singleton<Z.AdsManager>.Instance.RewardedAdsManager.ShowRewardedVideo();
+    }
+    
+    private void OnDisable()
+    {
+        Singleton<Z.AdsManager>.Instance.RewardedAdsManager.RewardedVideoLoaded -= VideoLoaded;
+        Singleton<Z.AdsManager>.Instance.RewardedAdsManager.RewardedVideoCompleted -= RewardedVideoCompleted;
+    }
+
+    void VideoLoaded()
+    {
+        m_VideoPlayButton.interactable = true;
+    }
+
+    void RewardedVideoCompleted()
+    {
+		//add 5 coins to pool
+		int coins = PlayerPrefs.GetInt("totalCoins",1);
+		
+		coins += 5;
+		
+		PlayerPrefs.SetInt("totalCoins",coins);
+		PlayerPrefs.Save();
+		
+		_CointText.text = coins.ToString();
+    }
+}

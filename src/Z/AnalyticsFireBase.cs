@@ -1,0 +1,36 @@
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.SceneManagement;
+
+namespace Z{
+    public class AnalyticsFireBase : MonoBehaviour {
+        float m_GameSessionTime = 0;
+        float m_SceneSessionTime = 0; 
+
+        public AnalyticsFireBase() {
+
+        }
+        void OnEnable() {
+            SceneManager.activeSceneChanged += ActiveSceneIsChanged;
+        }
+
+        // Unregister the SceneManager delegate methods
+        void OnDisable() {
+            SceneManager.activeSceneChanged -= ActiveSceneIsChanged;
+        }
+        void OnApplicationQuit() {
+
+        }
+
+        // Update is called once per frame
+        void Update() {
+            m_GameSessionTime += Time.deltaTime;
+            m_SceneSessionTime += Time.deltaTime;
+        }
+
+        void ActiveSceneIsChanged(Scene scene1, Scene scene2) {
+            Debug.Log(string.Format("Scene1 {0} , Scene2 {1}", scene1.name, scene2.name));
+            m_SceneSessionTime = 0;
+        }
+    }
+}

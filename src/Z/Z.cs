@@ -1,0 +1,22 @@
+using UnityEngine;
+namespace Z
+{
+    public enum InterstitialAds
+    {
+        Custom,
+        Unity,
+        Admob,
+        Startapp,
+        AdColony,
+        charboost,
+        AppLovin,
+        nil
+    }
+    public enum NativeAds
+    {
+        admob_small,
+        admob_medium,
+        admob_large,
+        hide
+    }
+}
