@@ -108,7 +108,7 @@ namespace Z
 				alsoContinue = true;
 			}
 			_StartAppAds = gameObject.AddComponent<AdsStratApp> ();
-			_StartAppAds.Configure (ZSettings.Instance.GetStartAppId_Android (), ZSettings.Instance.GetStartAppId_iOS (), alsoContinue, InterstitalAdOrientation.InterstitalAdOrientationLandscape);
+			_StartAppAds.Configure (ZSettings.Instance.GetStartAppId_Android (), ZSettings.Instance.GetStartAppId_iOS (), alsoContinue, AdsStratApp.InterstitalAdOrientation.InterstitalAdOrientationLandscape);
 
 			bool alsoContinue2 = false;
 			if (Application.platform == RuntimePlatform.WindowsEditor) {

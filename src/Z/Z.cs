@@ -19,4 +19,16 @@ namespace Z
         admob_large,
         hide
     }
+    public enum BannerAds
+    {
+        Custom,
+        Admob,
+        Startapp,
+        hideBanner
+    }
+    public enum GameMode
+    {
+        day_mode,
+        night_mode
+    }
 }
