@@ -51,6 +51,7 @@ public class AdAdMobRewarded : RewardedAdsBehaviour {
         _RewardBasedVideoAd.OnAdLoaded += HandleAdLoaded;
         _RewardBasedVideoAd.OnAdFailedToLoad += HandleAdFailedToLoad;
         _RewardBasedVideoAd.OnAdOpening += HandleAdOpened;
+        _RewardBasedVideoAd.OnAdClosed += HandleAdClosing;
         _RewardBasedVideoAd.OnAdClosed += HandleAdClosed;
         _RewardBasedVideoAd.OnAdLeavingApplication += HandleAdLeftApplication;
 
@@ -62,7 +63,7 @@ public class AdAdMobRewarded : RewardedAdsBehaviour {
     /// </summary>
     public void HandleAdLoaded(object sender, System.EventArgs args){
         Debug.Log("[AdmobRewardedIntertstitial]->HandleAdLoaded event received.");       
-        _VideoIsLoaded = true;
+        VideoIsLoaded = true;
     }
 
     /// <summary>

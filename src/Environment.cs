@@ -21,12 +21,12 @@ public class Environment : MonoBehaviour
 
     void Start()
     {   
-       ChangeEnvironment(EnvironmentStates.sunnyFoggy);
+       ChangeEnvironment(Z.GameManager.Instance.gameMode == Z.GameMode.night_mode ? EnvironmentStates.nightFoggy : EnvironmentStates.sunnyFoggy);
     }
 
     public void SetEnvoinmentAccordingToLevel()
     {
-        switch (PlayerPrefs.GetInt("level"))
+        switch (PlayerPrefs.GetInt(GameConstants.keyForLevel))
         {
             case 1:
                 ChangeEnvironment(EnvironmentStates.sunnyFoggy);

@@ -22,6 +22,10 @@ public class LevelSelection : MonoBehaviour
         lastno = 0;
         int currentlevel =   GameManager.Instance.UnlockedLevel;
         print("Level Number "+currentlevel);
+        for (int i = 0; i < currentlevel && i < LockButtons.Length; i++)
+        {
+            LockButtons[i].SetActive(false);
+        }
     }
 
     // Update is called once per frame
@@ -61,6 +65,7 @@ public class LevelSelection : MonoBehaviour
             print(lastno);
 
             Loading.SetActive(true);
+            PlayerPrefs.SetInt(GameConstants.keyForLevel, lastno);
              PlayerPrefs.Save();
             GameManager.Instance.SelectedLevel = lastno;
             

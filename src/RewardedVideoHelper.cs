@@ -46,12 +46,11 @@ public class RewardedVideoHelper :  MonoBehaviour {
     void RewardedVideoCompleted()
     {
 		//add 5 coins to pool
-		int coins = PlayerPrefs.GetInt("totalCoins",1);
+		int coins = Z.GameManager.Instance.Coins;
 		
 		coins += 5;
 		
-		PlayerPrefs.SetInt("totalCoins",coins);
-		PlayerPrefs.Save();
+		Z.GameManager.Instance.Coins = coins;
 		
 		_CointText.text = coins.ToString();
     }

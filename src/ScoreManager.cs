@@ -26,6 +26,7 @@ public class ScoreManager : MonoBehaviour {
             PlayerPrefs.SetFloat("maxscore", currentScore);
             MaxScore = currentScore;
         }
+        Z.GameManager.Instance.Score = (int)currentScore;
         scoreText.text = currentScore.ToString();
     }
 

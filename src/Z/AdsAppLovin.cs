@@ -33,7 +33,7 @@ namespace Z{
             AppLovin.InitializeSdk();
             AppLovin.PreloadInterstitial();
             AppLovin.SetTestAdsEnabled(m_enableTestMode.ToString());
-            AppLovin.SetUnityAdListener(gameObject.ToString());
+            AppLovin.SetUnityAdListener(gameObject.name);
         }
 
         void SetBannerLisntener(AdsAppLovinBanner m_object)

@@ -118,6 +118,7 @@ namespace Z
         protected override void Init()
         {
             base.Init();
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded += SceneManager_sceneLoaded;
             LoadData();
             if (uiNeedsUpdate != null)
             {
