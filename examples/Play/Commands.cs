@@ -1,5 +1,7 @@
 using System;
 using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -19,7 +21,8 @@ namespace Play
         /// <summary>Runs one command line; false once it is quit.</summary>
         public static bool Run(string line)
         {
-            string[] w = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+            // Words, or "quoted words" for a name with spaces such as "(singleton) Z.AdsManager".
+            string[] w = Array.ConvertAll(Regex.Matches(line, "\"[^\"]*\"|\\S+").ToArray(), m => m.Value.Trim('"'));
             try
             {
                 switch (w.Length == 0 ? "" : w[0])
