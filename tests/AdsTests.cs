@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using ChartboostSDK;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -48,10 +47,7 @@ namespace Tests
         {
             Boot();
             AdsManager.Instance.EnableAds = false;
-            string saved = File.ReadAllText("PlayerPrefs.txt");
-            Host.Reset();
-            File.WriteAllText("PlayerPrefs.txt", saved);
-            Boot();
+            Restart();
             Logged();
 
             Assert.False(AdsManager.Instance.EnableAds);

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -53,10 +52,7 @@ namespace Tests
             GameManager.Instance.Distance = 300;
             GameManager.Instance.UnlockedLevel = 2;
 
-            string saved = File.ReadAllText("PlayerPrefs.txt");
-            Host.Reset();
-            File.WriteAllText("PlayerPrefs.txt", saved);
-            Boot();
+            Restart();
 
             Assert.Equal(40, GameManager.Instance.Coins);
             Assert.Equal(70, GameManager.Instance.HighScore);

@@ -39,6 +39,15 @@ namespace Tests
             Run("frames 1");
         }
 
+        /// <summary>Quits and starts the game again: only the saved PlayerPrefs file is kept.</summary>
+        protected void Restart()
+        {
+            string saved = File.ReadAllText("PlayerPrefs.txt");
+            Host.Reset();
+            File.WriteAllText("PlayerPrefs.txt", saved);
+            Boot();
+        }
+
         /// <summary>From the menu, through day mode and level selection, into a level.</summary>
         protected void PlayLevel(int level)
         {

@@ -80,9 +80,14 @@ namespace Play
                 foreach (MethodInfo m in component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
                 {
                     ParameterInfo[] ps = m.GetParameters();
-                    if (m.Name == method && ps.Length == (arg == null ? 0 : 1) && (arg == null || Convert(arg, ps[0].ParameterType) != null))
+                    if (m.Name != method || ps.Length != (arg == null ? 0 : 1))
                     {
-                        go.SendMessage(method, arg == null ? null : Convert(arg, ps[0].ParameterType));
+                        continue;
+                    }
+                    object value = arg == null ? null : Convert(arg, ps[0].ParameterType);
+                    if (arg == null || value != null)
+                    {
+                        go.SendMessage(method, value);
                         return;
                     }
                 }

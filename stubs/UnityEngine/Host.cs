@@ -255,18 +255,16 @@ namespace UnityEngine
             {
                 return;
             }
-            behaviour.m_Enabled = value;
-            if (behaviour is MonoBehaviour mb && mb.m_Awoken && mb.gameObject.activeInHierarchy)
+            MonoBehaviour mb = behaviour as MonoBehaviour;
+            bool live = mb != null && mb.gameObject.activeInHierarchy;
+            if (live && !value)
             {
-                if (value)
-                {
-                    Call(mb, "OnEnable");
-                }
-                else
-                {
-                    s_Coroutines.RemoveAll(co => co.m_Owner == mb);
-                    Call(mb, "OnDisable");
-                }
+                Disable(mb);
+            }
+            behaviour.m_Enabled = value;
+            if (live && value && mb.m_Awoken)
+            {
+                Call(mb, "OnEnable");
             }
         }
 
