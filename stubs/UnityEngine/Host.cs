@@ -376,21 +376,9 @@ namespace UnityEngine
                 {
                     DestroyNow(child.gameObject);
                 }
-                bool active = go.activeInHierarchy;
                 foreach (Component c in go.m_Components.ToArray())
                 {
-                    if (c is MonoBehaviour mb)
-                    {
-                        if (active)
-                        {
-                            Disable(mb);
-                        }
-                        if (mb.m_Awoken)
-                        {
-                            Call(mb, "OnDestroy");
-                        }
-                    }
-                    c.m_Destroyed = true;
+                    DestroyNow(c);
                 }
                 go.transform.SetParent(null);
                 Objects.Remove(go);
