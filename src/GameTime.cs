@@ -74,7 +74,7 @@ public class GameTime : MonoBehaviour
 
     int FractionalPart(double n)
     {
-        string s = n.ToString("#.##",System.Globalization.CultureInfo.InvariantCulture);
+        string s = n.ToString("0.##",System.Globalization.CultureInfo.InvariantCulture);
         return int.Parse(s.Substring(s.IndexOf(".") + 1));
     }
 

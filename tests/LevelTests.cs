@@ -100,8 +100,10 @@ namespace Tests
 
             Run("click TimeText AddTime 10");
             Assert.Equal(129, time.levelTimeRemaining, 1);
-            Run("click TimeText AddTime -130", "frames 1");
+            // Time up with the remaining time rounding to zero: the text still shows it.
+            Run("click TimeText AddTime -128", "frames 60");
             Assert.True(Active("FailDialog"));
+            Assert.Equal("0:0", Find<Text>("TimeText").text);
         }
 
         // Job 12
