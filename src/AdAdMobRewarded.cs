@@ -32,8 +32,11 @@ public class AdAdMobRewarded : RewardedAdsBehaviour {
 	
     }
     private void requestVideoInterstitial(){
-        // The ad unit id comes from m_androidGameId.
+        // The ad unit id comes from m_androidGameId, or m_iosGameId on iOS.
         string id = m_androidGameId;
+#if UNITY_IOS
+        id = m_iosGameId;
+#endif
         Debug.Log("[AdAdMobRewarded]-> requestVideoInterstitial ()-ID:" + id);
         AdRequest request = new AdRequest.Builder()
             .AddTestDevice("SIMULATOR")
@@ -48,11 +51,18 @@ public class AdAdMobRewarded : RewardedAdsBehaviour {
             .AddKeyword("unity")
             .Build();
             _RewardBasedVideoAd.LoadAd(request, id);
+        // Removed first, so that each request leaves one subscription of each handler.
+        _RewardBasedVideoAd.OnAdLoaded -= HandleAdLoaded;
         _RewardBasedVideoAd.OnAdLoaded += HandleAdLoaded;
+        _RewardBasedVideoAd.OnAdFailedToLoad -= HandleAdFailedToLoad;
         _RewardBasedVideoAd.OnAdFailedToLoad += HandleAdFailedToLoad;
+        _RewardBasedVideoAd.OnAdOpening -= HandleAdOpened;
         _RewardBasedVideoAd.OnAdOpening += HandleAdOpened;
+        _RewardBasedVideoAd.OnAdClosed -= HandleAdClosing;
         _RewardBasedVideoAd.OnAdClosed += HandleAdClosing;
+        _RewardBasedVideoAd.OnAdClosed -= HandleAdClosed;
         _RewardBasedVideoAd.OnAdClosed += HandleAdClosed;
+        _RewardBasedVideoAd.OnAdLeavingApplication -= HandleAdLeftApplication;
         _RewardBasedVideoAd.OnAdLeavingApplication += HandleAdLeftApplication;
 
     }
@@ -87,11 +97,12 @@ public class AdAdMobRewarded : RewardedAdsBehaviour {
     }
 
     /// <summary>
-    /// Closing clears the flag, so the same video cannot be shown twice.
+    /// Closing clears the flag, so the same video cannot be shown twice, and asks for the next video.
     /// </summary>
     public void HandleAdClosed(object sender, System.EventArgs args){
         Debug.Log("[AdmobRewardedIntertstitial]->HandleAdClosed event received.");
         _VideoIsLoaded = false;
+        requestVideoInterstitial();
     }
 
     /// <summary>

@@ -134,7 +134,8 @@ public class AdmobInterstitial : MonoBehaviour
 	{
 		print("HandleAdClosing event received.");
 		isLoaded = false;
-		requestInterstitial ();
+		// A shown interstitial can't load again: a new one is made and requested.
+		instantiateInterstitital ();
 	}
 
 	public void HandleAdClosed(object sender, EventArgs args)

@@ -46,15 +46,21 @@ public class AdmobRewardedIntertstitial : MonoBehaviour
 		
 		print ("[AdmobBanner]-> InstentiateBanner ()--ID:" + AdmobAppId);
 				
+		// Each handler is removed first, so that repeated requests leave one subscription.
 		// Called when an ad request has successfully loaded.
+		_RewardBasedVideoAd.OnAdLoaded -= HandleAdLoaded;
 		_RewardBasedVideoAd.OnAdLoaded += HandleAdLoaded;
 		// Called when an ad request failed to load.
+		_RewardBasedVideoAd.OnAdFailedToLoad -= HandleAdFailedToLoad;
 		_RewardBasedVideoAd.OnAdFailedToLoad += HandleAdFailedToLoad;
 		// Called when an ad is shown.
+		_RewardBasedVideoAd.OnAdOpening -= HandleAdOpened;
 		_RewardBasedVideoAd.OnAdOpening += HandleAdOpened;
 		// Called when the ad is closed.
+		_RewardBasedVideoAd.OnAdClosed -= HandleAdClosed;
 		_RewardBasedVideoAd.OnAdClosed += HandleAdClosed;
 		// Called when the ad click caused the user to leave the application.
+		_RewardBasedVideoAd.OnAdLeavingApplication -= HandleAdLeftApplication;
 		_RewardBasedVideoAd.OnAdLeavingApplication += HandleAdLeftApplication;
 	}
 	

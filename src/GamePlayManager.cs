@@ -60,7 +60,7 @@ using UnityEngine.SceneManagement;
             _GameTime.timeEnabled = false;
             Time.timeScale = 0;
             if (m_GameOverState == GameOverState.Success){
-                GameManager.Instance.UnlockedLevel++;
+                GameManager.Instance.UnlockedLevel = System.Math.Max(GameManager.Instance.UnlockedLevel, GameManager.Instance.SelectedLevel + 1);
                 GameManager.Instance.SelectedLevel++;
                 _SuccessDialouge.SetActive(true);
             }

@@ -75,7 +75,7 @@ public class GameTime : MonoBehaviour
     int FractionalPart(double n)
     {
         string s = n.ToString("0.##",System.Globalization.CultureInfo.InvariantCulture);
-        return int.Parse(s.Substring(s.IndexOf(".") + 1));
+        return s.Contains(".") ? int.Parse(s.Substring(s.IndexOf(".") + 1)) : 0;
     }
 
     void calculateTimeValeus(){
@@ -97,6 +97,8 @@ public class GameTime : MonoBehaviour
        int currentLevelNumber = PlayerPrefs.GetInt(GameConstants.keyForLevel);
         if(currentLevelNumber <=secondsPerLevel.Length)
         levelTime = secondsPerLevel[currentLevelNumber-1];
+        else
+        levelTime = secondsPerLevel[secondsPerLevel.Length-1];
       levelTimeRemaining = levelTime;
         PlayerPrefs.SetInt("Time", (int)levelTime);
     }

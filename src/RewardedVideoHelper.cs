@@ -10,8 +10,8 @@ public class RewardedVideoHelper :  MonoBehaviour {
 
     private void Start()
     {
-        // Stays disabled until the manager raises RewardedVideoLoaded.
-        m_VideoPlayButton.interactable = false;
+        // Enabled when a video has loaded already, else when the manager raises RewardedVideoLoaded.
+        m_VideoPlayButton.interactable = Singleton<Z.AdsManager>.Instance.RewardedAdsManager.IsRewardedVideoLoaded;
     }
 
     private void OnEnable()

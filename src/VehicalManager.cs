@@ -33,6 +33,7 @@ public class VehicalManager : MonoBehaviour {
      public void ActivateVehicle(int vehicleIndex){
          DeativateAllVehicles();
          vehicals[vehicleIndex].Activate(true);
+         currentVehical = vehicals[vehicleIndex];
      }
 
      public void ActivateVehicle(Vehicle vhcl){

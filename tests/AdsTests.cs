@@ -46,7 +46,16 @@ namespace Tests
         public void DisabledAdsStayOffAfterARestart()
         {
             Boot();
+            AdsManager.Instance.ShowBanner(true);
+            AdsManager.Instance.ShowNativeSmall(true);
             AdsManager.Instance.EnableAds = false;
+            Logged();
+            // What is on screen can still be hidden.
+            AdsManager.Instance.ShowBanner(false);
+            AdsManager.Instance.ShowNativeSmall(false);
+            string hidden = Logged();
+            Assert.Contains("[AdMob] banner (TopLeft) hidden", hidden);
+            Assert.Contains("[AdMob] native ad (TopRight) hidden", hidden);
             Restart();
             Logged();
 
@@ -217,6 +226,17 @@ namespace Tests
             Assert.DoesNotContain("[UnityAds]", half);
             Run("frames 40");
             Assert.Contains("[UnityAds] video shown", Logged());
+
+            // A delayed hide hides what is shown.
+            ads.ShowBannerAd(BannerAds.Admob);
+            ads.ShowBannerAdWithDelay(BannerAds.hideBanner, 0.2f);
+            ads.ShowNativeAd(NativeAds.admob_small);
+            ads.ShowNativeAdWithDelay(NativeAds.hide, 0.2f);
+            Logged();
+            Run("frames 20");
+            string hidden = Logged();
+            Assert.Contains("[AdMob] banner (TopLeft) hidden", hidden);
+            Assert.Contains("[AdMob] native ad (TopRight) hidden", hidden);
         }
 
         // Job 23
@@ -233,6 +253,14 @@ namespace Tests
         }
 
         [Fact]
+        public void AHelperOpenedAfterTheVideoLoadedEnablesItsButton()
+        {
+            Host.LoadScene(0);
+            Run("close RewardedVideo", "frames 2", "open RewardedVideo", "frames 1");
+            Assert.True(Find<Button>("VideoButton").interactable);
+        }
+
+        [Fact]
         public void AdMobServesTheRewardedVideoWhenUnityHasNone()
         {
             BootWithoutUnityAds();
@@ -240,6 +268,9 @@ namespace Tests
 
             Assert.Contains("[AdMob] rewarded video shown", Run("click RewardedVideo showVideo"));
             Assert.Equal(5, GameManager.Instance.Coins);
+            // A closed video is followed by the next one, which rewards once.
+            Assert.Contains("[AdMob] rewarded video shown", Run("frames 1", "click RewardedVideo showVideo"));
+            Assert.Equal(10, GameManager.Instance.Coins);
         }
 
         [Fact]

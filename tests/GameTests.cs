@@ -215,6 +215,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ReplayingAnEarlierLevelUnlocksNoMore()
+        {
+            Boot();
+            GameManager.Instance.UnlockedLevel = 2;
+            Run("click ModeSelection DayMode", "frames 2", "click LevelSelection OnLevelSelect 1", "frames 12");
+            Run("click LevelManager levelComplete Level1");
+
+            Assert.True(Active("SuccessDialog"));
+            Assert.Equal(2, GameManager.Instance.UnlockedLevel);
+        }
+
+        [Fact]
         public void AFailedLevelShowsTheFailDialogAndUnlocksNothing()
         {
             PlayLevel(1);

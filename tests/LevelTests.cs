@@ -94,7 +94,12 @@ namespace Tests
             PlayLevel(1);
             GameTime time = Find<GameTime>("TimeText");
             Assert.Equal(120, time.levelTime);
-            Run("frames 60");
+            // Hundredths each frame, also where the time is a whole second.
+            for (int frame = 0; frame < 60; frame++)
+            {
+                Run("frames 1");
+                Assert.True(int.Parse(Find<Text>("TimeText").text.Split(':')[2]) < 100);
+            }
             Assert.StartsWith("1:58:", Find<Text>("TimeText").text);
             Assert.Equal(119 / 120f, Find<Image>("TimeBar").fillAmount, 2);
 
@@ -104,6 +109,18 @@ namespace Tests
             Run("click TimeText AddTime -128", "frames 60");
             Assert.True(Active("FailDialog"));
             Assert.Equal("0:0", Find<Text>("TimeText").text);
+        }
+
+        [Fact]
+        public void ALevelPastTheTimeTableGetsItsLastTime()
+        {
+            Boot();
+            Run("click ModeSelection DayMode", "frames 2", "click LevelSelection OnLevelSelect 1");
+            PlayerPrefs.SetInt(GameConstants.keyForLevel, 12);
+            Run("frames 12");
+
+            Assert.Equal(220, Find<GameTime>("TimeText").levelTime);
+            Assert.False(Active("FailDialog"));
         }
 
         // Job 12

@@ -35,7 +35,10 @@ namespace Z
         {
             base.Init();
             string id = m_androidGameId;
-            // The ad unit id comes from m_androidGameId.
+#if UNITY_IOS
+            id = m_iosGameId;
+#endif
+            // The ad unit id comes from m_androidGameId, or m_iosGameId on iOS.
             bannerView = new BannerView(id, AdSize.Banner, AdPosition.TopLeft);
             bannerView.OnAdLoaded += HandleAdLoaded;
             bannerView.OnAdFailedToLoad += HandleAdFailedToLoad;

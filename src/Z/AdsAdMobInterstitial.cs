@@ -26,6 +26,9 @@ namespace Z{
         protected override void Init(){
             base.Init();
             string id = m_androidGameId;
+#if UNITY_IOS
+            id = m_iosGameId;
+#endif
             Debug.Log("[AdsAdMobInterstitial]-> instantiateInterstitital ()-ID:" + id);
             // Initialize an InterstitialAd.
             interstitial = new InterstitialAd(id);
@@ -127,9 +130,10 @@ namespace Z{
 
         public void HandleAdClosing(object sender, EventArgs args){
             Debug.Log("[AdsAdMobInterstitial]->HandleAdClosing event received.");
-            // Cleared first, because requestInterstitial returns early while isLoaded is true.
+            // Cleared first, because requestInterstitial returns early while isLoaded is true. A shown
+            // interstitial can't load again, so Init makes a new one and requests it.
             isLoaded = false;
-            requestInterstitial();
+            Init();
 
         }
 

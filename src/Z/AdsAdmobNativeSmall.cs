@@ -23,6 +23,9 @@ namespace Z{
             base.Init();
 
             string bannerId = m_androidGameId;
+#if UNITY_IOS
+            bannerId = m_iosGameId;
+#endif
            
             _NativeAdExpress = new NativeExpressAdView(bannerId, new AdSize(280, 80), AdPosition.TopRight);
 

@@ -148,7 +148,7 @@ namespace Z
 
 		public void ShowNativeSmall (bool m_show)
 		{
-			if(_adsEnabled){
+			if(_adsEnabled || !m_show){
 			if (m_show) {
 				_AdmobNativeSmall.ShowAd ();
 			} else {
@@ -170,7 +170,7 @@ namespace Z
 
 		public void ShowBanner (bool m_show)
 		{
-			if(_adsEnabled){
+			if(_adsEnabled || !m_show){
 			ShowApplovinBanner (false);
 			ShowAdMobBanner (false);
 
@@ -497,7 +497,7 @@ namespace Z
 			while (Time.realtimeSinceStartup < pauseEndTime) {
 				yield return 0;
 			}
-			if(shouldShowBannerWithDelay){
+			if(shouldShowBannerWithDelay || m_BannerAds == BannerAds.hideBanner){
 				ShowBannerAd (m_BannerAds);
 			}
 		}
@@ -509,7 +509,7 @@ namespace Z
 			while (Time.realtimeSinceStartup < pauseEndTime) {
 				yield return 0;
 			}
-			if (shouldshownativewithdelay) {
+			if (shouldshownativewithdelay || m_NativeAds == NativeAds.hide) {
 				ShowNativeAd(m_NativeAds);
 			}
 		}

@@ -55,7 +55,8 @@ namespace Z{
             base.ShowAd();
             if (Advertisement.IsReady())
             {
-                Advertisement.Show();
+                var options = new ShowOptions {resultCallback = HandleShowResult};
+                Advertisement.Show(null, options);
             }
             else
             {

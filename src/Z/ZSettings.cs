@@ -135,8 +135,8 @@ namespace Z
             this.ADColonyAppId_iOS = "Adcolony App ID Goes Here";
             this.ADColonyZoneId_iOS = "Adcolony Zone ID Goes Here";
             this.StartAppId_iOS = "StartApp ID Goes Here";
-            this.RateLink_iOS = "Rate Link for Android Goes Here";
-            this.MoreAppLink_iOS = "MoreApp Link for Android Goes Here";
+            this.RateLink_iOS = "Rate Link for iOS Goes Here";
+            this.MoreAppLink_iOS = "MoreApp Link for iOS Goes Here";
 
             this.facebook_link = "facebook page link Goes Here";
             this.twitter_link = "twitter profile link Goes Here";
@@ -210,6 +210,9 @@ namespace Z
             {
                 string ReturnString = string.Empty;
                 ReturnString = _Chartboost_Id_Android;
+#if UNITY_IOS
+                ReturnString = _Chartboost_Id_iOS;
+#endif
 
                 return ReturnString;
             }
@@ -221,6 +224,9 @@ namespace Z
             {
                 string ReturnString = string.Empty;
                 ReturnString = _Chartboost_Signature_Android;
+#if UNITY_IOS
+                ReturnString = _Chartboost_Signature_iOS;
+#endif
 
                 return ReturnString;
             }
@@ -490,6 +496,9 @@ namespace Z
         {
             string ReturnString = string.Empty;
             ReturnString = BundleId_Android;
+#if UNITY_IOS
+            ReturnString = BundleId_iOS;
+#endif
 
             return ReturnString;
         }
@@ -497,6 +506,9 @@ namespace Z
         {
             string ReturnString = string.Empty;
             ReturnString = Instance.UnityAppId_Android;
+#if UNITY_IOS
+            ReturnString = Instance.UnityAppId_iOS;
+#endif
 
             return ReturnString;
         }
@@ -504,6 +516,9 @@ namespace Z
         {
             string ReturnString = string.Empty;
             ReturnString = Instance.ApplovinSDKkey_Android;
+#if UNITY_IOS
+            ReturnString = Instance.ApplovinSDKkey_iOS;
+#endif
 
             return ReturnString;
         }
@@ -511,6 +526,9 @@ namespace Z
         {
             string ReturnString = string.Empty;
             ReturnString = Instance.AdMobBannerId_Android;
+#if UNITY_IOS
+            ReturnString = Instance.AdMobBannerId_iOS;
+#endif
 
             return ReturnString;
         }
@@ -518,6 +536,9 @@ namespace Z
         {
             string ReturnString = string.Empty;
             ReturnString = Instance.AdMobInterstitialId_Android;
+#if UNITY_IOS
+            ReturnString = Instance.AdMobInterstitialId_iOS;
+#endif
 
             return ReturnString;
         }
@@ -525,42 +546,63 @@ namespace Z
         {
             string ReturnString = string.Empty;
             ReturnString = Instance.AdMobRewardedVideoId_Android;
+#if UNITY_IOS
+            ReturnString = Instance.AdMobRewardedVideoId_iOS;
+#endif
             return ReturnString;
         }
         public string GetAdmobNativeSmallId()
         {
             string ReturnString = string.Empty;
             ReturnString = Instance.Admob_Native_Small_Android;
+#if UNITY_IOS
+            ReturnString = Instance.Admob_Native_Small_iOS;
+#endif
             return ReturnString;
         }
         public string GetADColonyAppID()
         {
             string ReturnString = string.Empty;
             ReturnString = ADColonyAppId_Android;
+#if UNITY_IOS
+            ReturnString = ADColonyAppId_iOS;
+#endif
             return ReturnString;
         }
         public string GetADColonyZoneID()
         {
             string ReturnString = string.Empty;
             ReturnString = ADColonyZoneId_Android;
+#if UNITY_IOS
+            ReturnString = ADColonyZoneId_iOS;
+#endif
             return ReturnString;
         }
         public string GetStartAppID()
         {
             string ReturnString = string.Empty;
             ReturnString = StartAppId_Android;
+#if UNITY_IOS
+            ReturnString = StartAppId_iOS;
+#endif
             return ReturnString;
         }
         public string GetRateUsLink()
         {
             string ReturnString = string.Empty;
             ReturnString = RateLink_Android;
+#if UNITY_IOS
+            ReturnString = RateLink_iOS;
+#endif
             return ReturnString;
         }
         public string GetMoreAppsLink()
         {
             string ReturnString = string.Empty;
             ReturnString = MoreAppLink_Android;
+#if UNITY_IOS
+            ReturnString = MoreAppLink_iOS;
+#endif
             return ReturnString;
         }
 
