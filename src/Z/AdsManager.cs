@@ -53,69 +53,37 @@ namespace Z
 			_AdmobNativeSmall = gameObject.AddComponent<AdsAdMobNativeSmall> ();
 			_AdmobNativeSmall.Configure (ZSettings.Instance.GetAdmob_Native_Small_Android (), ZSettings.Instance.GetAdmob_Native_Small_iOS (), _isDebug);
 
-			bool alsoBanner = false;
-			if (Application.platform == RuntimePlatform.WindowsEditor) {
-				alsoBanner = true;
-			}
 			_AdmobBannerAd = gameObject.AddComponent<AdsAdMobBanner> ();
-			_AdmobBannerAd.Configure (ZSettings.Instance.GetAdMobBannerId_Android (), ZSettings.Instance.GetAdMobBannerId_iOS (), alsoBanner);
+			_AdmobBannerAd.Configure (ZSettings.Instance.GetAdMobBannerId_Android (), ZSettings.Instance.GetAdMobBannerId_iOS (), _isDebug);
 
 
-			bool alsoadunity = false;
-			if (Application.platform == RuntimePlatform.WindowsEditor) {
-				alsoadunity = true;
-			}
 			_UnityAds = gameObject.AddComponent<AdsUnity> ();
-			_UnityAds.Configure (ZSettings.Instance.UnityAppId_Android, ZSettings.Instance.UnityAppId_iOS, alsoadunity);
+			_UnityAds.Configure (ZSettings.Instance.UnityAppId_Android, ZSettings.Instance.UnityAppId_iOS, _isDebug);
 
 
-			bool alsoContinueInIOS = false;
-			if (Application.platform == RuntimePlatform.WindowsEditor) {
-				alsoContinueInIOS = true;
-			}
 			_applovin = gameObject.AddComponent<AdsAppLovin> ();
-			_applovin.Configure (ZSettings.Instance.ApplovinSDKkey_Android, ZSettings.Instance.ApplovinSDKkey_iOS, alsoContinueInIOS);
+			_applovin.Configure (ZSettings.Instance.ApplovinSDKkey_Android, ZSettings.Instance.ApplovinSDKkey_iOS, _isDebug);
 
-			bool alsoapplovinadd = false;
-			if (Application.platform == RuntimePlatform.WindowsEditor) {
-				alsoapplovinadd = true;
-			}
 			_AdLovinInterstitialAd = gameObject.AddComponent<AdsAppLovinInterstitial> ();
-			_AdLovinInterstitialAd.Configure (alsoapplovinadd);
+			_AdLovinInterstitialAd.Configure (_isDebug);
 
 
 
-			bool alsoapplovinBanner = false;
-			if (Application.platform == RuntimePlatform.WindowsEditor) {
-				alsoapplovinBanner = true;
-			}
 			_AdLovinBannerAd = gameObject.AddComponent<AdsAppLovinBanner> ();
-			_AdLovinBannerAd.Configure (alsoapplovinBanner);
+			_AdLovinBannerAd.Configure (_isDebug);
 
 
 
 			_applovin.ConfigureListener (_AdLovinBannerAd, _AdLovinInterstitialAd);
 
-			bool alsoContinueIniOS = false;
-			if (Application.platform == RuntimePlatform.WindowsEditor) {
-				alsoContinueIniOS = true;
-			}
 			_AdColonyAds = gameObject.AddComponent<AdsAdColony> ();
-			_AdColonyAds.Configure (ZSettings.Instance.GetADColonyAppId_Android (), ZSettings.Instance.GetADColonyAppId_iOS (), alsoContinueIniOS, ZSettings.Instance.ADColonyZoneId_Android, ZSettings.Instance.ADColonyZoneId_iOS);
+			_AdColonyAds.Configure (ZSettings.Instance.GetADColonyAppId_Android (), ZSettings.Instance.GetADColonyAppId_iOS (), _isDebug, ZSettings.Instance.ADColonyZoneId_Android, ZSettings.Instance.ADColonyZoneId_iOS);
 
-			bool alsoContinue = false;
-			if (Application.platform == RuntimePlatform.WindowsEditor) {
-				alsoContinue = true;
-			}
 			_StartAppAds = gameObject.AddComponent<AdsStratApp> ();
-			_StartAppAds.Configure (ZSettings.Instance.GetStartAppId_Android (), ZSettings.Instance.GetStartAppId_iOS (), alsoContinue, AdsStratApp.InterstitalAdOrientation.InterstitalAdOrientationLandscape);
+			_StartAppAds.Configure (ZSettings.Instance.GetStartAppId_Android (), ZSettings.Instance.GetStartAppId_iOS (), _isDebug, AdsStratApp.InterstitalAdOrientation.InterstitalAdOrientationLandscape);
 
-			bool alsoContinue2 = false;
-			if (Application.platform == RuntimePlatform.WindowsEditor) {
-				alsoContinue2 = true;
-			}
 			_AdmobInterstitailAds = gameObject.AddComponent<AdsAdMobInterstitial> ();
-			_AdmobInterstitailAds.Configure (ZSettings.Instance.GetAdMobInterstitialId_Android (), ZSettings.Instance.GetAdMobInterstitialId_iOS (), alsoContinue2);
+			_AdmobInterstitailAds.Configure (ZSettings.Instance.GetAdMobInterstitialId_Android (), ZSettings.Instance.GetAdMobInterstitialId_iOS (), _isDebug);
 
 
 			InitilizeAnalytics ();
