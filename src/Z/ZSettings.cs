@@ -96,9 +96,7 @@ namespace Z
                     if (ZSettings.instance == null)
                     {
                         // If not found, autocreate the asset object.
-                        ZSettings zsettings_instance = ScriptableObject.CreateInstance<ZSettings>();
-
-                        ZSettings.instance = zsettings_instance;
+                        ZSettings.instance = ScriptableObject.CreateInstance<ZSettings>();
                     }
                 }
 
@@ -208,8 +206,7 @@ namespace Z
         {
             get
             {
-                string ReturnString = string.Empty;
-                ReturnString = _Chartboost_Id_Android;
+                string ReturnString = _Chartboost_Id_Android;
 #if UNITY_IOS
                 ReturnString = _Chartboost_Id_iOS;
 #endif
@@ -222,8 +219,7 @@ namespace Z
         {
             get
             {
-                string ReturnString = string.Empty;
-                ReturnString = _Chartboost_Signature_Android;
+                string ReturnString = _Chartboost_Signature_Android;
 #if UNITY_IOS
                 ReturnString = _Chartboost_Signature_iOS;
 #endif
@@ -494,8 +490,7 @@ namespace Z
         }
         public string GetBundleId()
         {
-            string ReturnString = string.Empty;
-            ReturnString = BundleId_Android;
+            string ReturnString = BundleId_Android;
 #if UNITY_IOS
             ReturnString = BundleId_iOS;
 #endif
@@ -504,8 +499,7 @@ namespace Z
         }
         public string GetUnityId()
         {
-            string ReturnString = string.Empty;
-            ReturnString = Instance.UnityAppId_Android;
+            string ReturnString = Instance.UnityAppId_Android;
 #if UNITY_IOS
             ReturnString = Instance.UnityAppId_iOS;
 #endif
@@ -514,8 +508,7 @@ namespace Z
         }
         public string GetApplovinSDKKey()
         {
-            string ReturnString = string.Empty;
-            ReturnString = Instance.ApplovinSDKkey_Android;
+            string ReturnString = Instance.ApplovinSDKkey_Android;
 #if UNITY_IOS
             ReturnString = Instance.ApplovinSDKkey_iOS;
 #endif
@@ -524,8 +517,7 @@ namespace Z
         }
         public string GetAdMobBannerId()
         {
-            string ReturnString = string.Empty;
-            ReturnString = Instance.AdMobBannerId_Android;
+            string ReturnString = Instance.AdMobBannerId_Android;
 #if UNITY_IOS
             ReturnString = Instance.AdMobBannerId_iOS;
 #endif
@@ -534,8 +526,7 @@ namespace Z
         }
         public string GetAdmobInterstitialId()
         {
-            string ReturnString = string.Empty;
-            ReturnString = Instance.AdMobInterstitialId_Android;
+            string ReturnString = Instance.AdMobInterstitialId_Android;
 #if UNITY_IOS
             ReturnString = Instance.AdMobInterstitialId_iOS;
 #endif
@@ -544,8 +535,7 @@ namespace Z
         }
         public string GetAdmobRewadedAdId()
         {
-            string ReturnString = string.Empty;
-            ReturnString = Instance.AdMobRewardedVideoId_Android;
+            string ReturnString = Instance.AdMobRewardedVideoId_Android;
 #if UNITY_IOS
             ReturnString = Instance.AdMobRewardedVideoId_iOS;
 #endif
@@ -553,8 +543,7 @@ namespace Z
         }
         public string GetAdmobNativeSmallId()
         {
-            string ReturnString = string.Empty;
-            ReturnString = Instance.Admob_Native_Small_Android;
+            string ReturnString = Instance.Admob_Native_Small_Android;
 #if UNITY_IOS
             ReturnString = Instance.Admob_Native_Small_iOS;
 #endif
@@ -562,8 +551,7 @@ namespace Z
         }
         public string GetADColonyAppID()
         {
-            string ReturnString = string.Empty;
-            ReturnString = ADColonyAppId_Android;
+            string ReturnString = ADColonyAppId_Android;
 #if UNITY_IOS
             ReturnString = ADColonyAppId_iOS;
 #endif
@@ -571,8 +559,7 @@ namespace Z
         }
         public string GetADColonyZoneID()
         {
-            string ReturnString = string.Empty;
-            ReturnString = ADColonyZoneId_Android;
+            string ReturnString = ADColonyZoneId_Android;
 #if UNITY_IOS
             ReturnString = ADColonyZoneId_iOS;
 #endif
@@ -580,8 +567,7 @@ namespace Z
         }
         public string GetStartAppID()
         {
-            string ReturnString = string.Empty;
-            ReturnString = StartAppId_Android;
+            string ReturnString = StartAppId_Android;
 #if UNITY_IOS
             ReturnString = StartAppId_iOS;
 #endif
@@ -589,8 +575,7 @@ namespace Z
         }
         public string GetRateUsLink()
         {
-            string ReturnString = string.Empty;
-            ReturnString = RateLink_Android;
+            string ReturnString = RateLink_Android;
 #if UNITY_IOS
             ReturnString = RateLink_iOS;
 #endif
@@ -598,8 +583,7 @@ namespace Z
         }
         public string GetMoreAppsLink()
         {
-            string ReturnString = string.Empty;
-            ReturnString = MoreAppLink_Android;
+            string ReturnString = MoreAppLink_Android;
 #if UNITY_IOS
             ReturnString = MoreAppLink_iOS;
 #endif
