@@ -14,9 +14,6 @@ public class DistanceUpdater : MonoBehaviour {
 	void Update () 
 	{
 		distance = distanceScript.distanceCovered;
-		string temp_Str = string.Empty;
-		temp_Str+=(int)distance;
-		temp_Str+=	" m";
-		_text.text = temp_Str;
+		_text.text = (int)distance + " m";
 	}
 }

@@ -86,9 +86,7 @@ public class GameTime : MonoBehaviour
 
     void ScaleBar(){
         if(timeBar!=null){
-            Vector3 scaleValue =   timeBar.rectTransform.localScale;
-            scaleValue.x = levelTimeRemaining/levelTime;
-            timeBar.GetComponent<Image>().fillAmount = scaleValue.x;
+            timeBar.fillAmount = levelTimeRemaining/levelTime;
 
         }
     }

@@ -53,7 +53,6 @@ public class ParkingArea : MonoBehaviour
 
     public void StoppingTimer(float m_timer)
     {
-        float timer = m_timer / parkingTime;
         m_ParkingImage.fillAmount = 1;
         m_ParkingAudioSource.Stop();
     }

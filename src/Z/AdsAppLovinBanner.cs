@@ -33,9 +33,6 @@ public class AdsAppLovinBanner : AdsBehaviour {
     {
         base.Init();
 
-        string bannerId = m_androidGameId;
-      
-
         instantiated = true;
     }
 

@@ -63,9 +63,8 @@ public class AdsStratApp : AdsBehaviour {
 
     private static T GetRandomEnum<T>()
     {
-        System.Array A = System.Enum.GetValues(typeof(T));
-        T V = (T)A.GetValue(UnityEngine.Random.Range(0, A.Length));
-        return V;
+        System.Array values = System.Enum.GetValues(typeof(T));
+        return (T)values.GetValue(UnityEngine.Random.Range(0, values.Length));
     }
 }
 }

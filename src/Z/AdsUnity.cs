@@ -39,11 +39,6 @@ namespace Z{
             {
                 Advertisement.Initialize(_id, m_enableTestMode);
             }
-
-            if (Advertisement.isInitialized) {
-                ShowOptions options = new ShowOptions ();
-                options.resultCallback = HandleShowResult;
-            }
         }
 
         public override void LoadAd()

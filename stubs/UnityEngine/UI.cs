@@ -21,7 +21,6 @@ namespace UnityEngine.UI
 
         public Color color { get; set; } = Color.white;
         public Sprite overrideSprite { get; set; }
-        public Transform rectTransform { get { return transform; } }
     }
 
     public class Button : MonoBehaviour
