@@ -41,10 +41,10 @@ public class AdmobRewardedIntertstitial : MonoBehaviour
 
 			.Build();
 
-		string AdmobAppId =Z.ZSettings.Instance.GetAdmobRewadedAdId();
-		_RewardBasedVideoAd.LoadAd(request,AdmobAppId);
+		string AdmobRewardedAdId =Z.ZSettings.Instance.GetAdmobRewadedAdId();
+		_RewardBasedVideoAd.LoadAd(request,AdmobRewardedAdId);
 		
-		print ("[AdmobBanner]-> InstentiateBanner ()--ID:" + AdmobAppId);
+		print ("[AdmobBanner]-> InstentiateBanner ()--ID:" + AdmobRewardedAdId);
 				
 		// Each handler is removed first, so that repeated requests leave one subscription.
 		// Called when an ad request has successfully loaded.

@@ -49,9 +49,9 @@ public class Health : MonoBehaviour
         }
     }
 
-    public void increaseHealth(float m_healthToDecrease)
+    public void increaseHealth(float m_healthToIncrease)
     {
-        _currentPoint = _currentPoint + m_healthToDecrease;
+        _currentPoint = _currentPoint + m_healthToIncrease;
         if (HealthChangeEvent != null)
         {
             HealthChangeEvent();

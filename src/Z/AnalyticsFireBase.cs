@@ -28,8 +28,8 @@ namespace Z{
             m_SceneSessionTime += Time.deltaTime;
         }
 
-        void ActiveSceneIsChanged(Scene scene1, Scene scene2) {
-            Debug.Log(string.Format("Scene1 {0} , Scene2 {1}", scene1.name, scene2.name));
+        void ActiveSceneIsChanged(Scene oldScene, Scene newScene) {
+            Debug.Log(string.Format("Scene1 {0} , Scene2 {1}", oldScene.name, newScene.name));
             m_SceneSessionTime = 0;
         }
     }

@@ -9,7 +9,7 @@ namespace Z
 
         public event UINeedsUpdate    _UiNeedsUpdate;
 
-        public GameMode gameMode; // to set arcade, normal, career mode
+        public GameMode gameMode; // day or night mode, set by ModeSelection
         public int SelectedItem = 1;
         public int SelectedVehicle = 1;
         public int SelectedCharacter = 1;
