@@ -25,7 +25,6 @@ namespace Tests
             }
         }
 
-        // Job 19
         [Fact]
         public void AdsStartWithABannerRewardedAdsAndChartboost()
         {
@@ -67,7 +66,6 @@ namespace Tests
             Assert.DoesNotContain(" shown", Logged());
         }
 
-        // Job 20
         [Fact]
         public void ShowInterstitialAlternatesItsTwoChains()
         {
@@ -144,7 +142,6 @@ namespace Tests
             Assert.Contains("[UnityAds] video shown", Logged());
         }
 
-        // Job 21
         [Fact]
         public void BannerAndNativeAdsShowAndHide()
         {
@@ -181,7 +178,6 @@ namespace Tests
             Assert.Contains("[AdMob] native ad (TopRight) shown", Logged());
         }
 
-        // Job 22
         [Fact]
         public void ScreensShowAndHideTheirAds()
         {
@@ -239,7 +235,6 @@ namespace Tests
             Assert.Contains("[AdMob] native ad (TopRight) hidden", hidden);
         }
 
-        // Job 23
         [Fact]
         public void AFinishedRewardedVideoGivesFiveCoins()
         {
@@ -300,7 +295,6 @@ namespace Tests
             Assert.Contains("[AdMob] interstitial shown", Logged());
         }
 
-        // Job 24
         [Fact]
         public void TheStandaloneAdMobComponentsShowAndReload()
         {
@@ -328,7 +322,6 @@ namespace Tests
             Assert.True(rewarded.isAdAvailable);
         }
 
-        // Job 25
         [Fact]
         public void SettingsKeepTheirIdsAndDefaultsComeBack()
         {

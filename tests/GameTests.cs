@@ -11,7 +11,6 @@ namespace Tests
     /// <summary>Boot, progress, menu, audio, mode and level selection, escape key, level flow, analytics.</summary>
     public class GameTests : Session
     {
-        // Job 1
         [Fact]
         public void ZLoaderCreatesTheManagersAndTheyOutliveSceneLoads()
         {
@@ -40,7 +39,6 @@ namespace Tests
             Assert.Null(Object.FindObjectOfType<AdsManager>());
         }
 
-        // Job 2
         [Fact]
         public void ProgressIsSavedAndReloadedAtTheNextStart()
         {
@@ -60,7 +58,7 @@ namespace Tests
             Assert.Equal(2, GameManager.Instance.UnlockedLevel);
         }
 
-        // Job 3, and back from level selection
+        // Also comes back from level selection.
         [Fact]
         public void TheMenuShowsHighScoreCoinsAndMaximumDistance()
         {
@@ -77,7 +75,6 @@ namespace Tests
             Assert.Equal("42", Find<Text>("DistanceText").text);
         }
 
-        // Job 4
         [Fact]
         public void AudioSettingsAreKeptAndSoundsPlayInEachScene()
         {
@@ -123,7 +120,6 @@ namespace Tests
             Assert.DoesNotContain("plays", Logged());
         }
 
-        // Job 5
         [Fact]
         public void NightModeIsLockedUntilTheDistanceReachesItsPrice()
         {
@@ -142,7 +138,6 @@ namespace Tests
             Assert.Equal("LevelSelection", SceneManager.GetActiveScene().name);
         }
 
-        // Job 6
         [Fact]
         public void AnUnlockedLevelIsHighlightedAndLoadsTheGameplay()
         {
@@ -189,7 +184,6 @@ namespace Tests
             Assert.Equal(130, Find<GameTime>("TimeText").levelTime);
         }
 
-        // Job 7
         [Fact]
         public void EscapeOpensAndClosesTheHandlersObjects()
         {
@@ -200,7 +194,6 @@ namespace Tests
             Assert.False(Active("MenuPanel"));
         }
 
-        // Job 8
         [Fact]
         public void ACompletedLevelShowsSuccessUnlocksTheNextAndRecordsTheDistance()
         {
@@ -237,7 +230,6 @@ namespace Tests
             Assert.Equal(1, GameManager.Instance.UnlockedLevel);
         }
 
-        // Job 18
         [Fact]
         public void AnalyticsCountsSessionAndSceneTimeAndLogsSceneChanges()
         {

@@ -16,7 +16,6 @@ namespace Tests
             Run("click ModeSelection DayMode", "frames 2", "click LevelSelection OnLevelSelect 2", "frames 12");
         }
 
-        // Job 9
         [Fact]
         public void PushedIceBlocksCompleteTheAreasInTurnThenTheLevel()
         {
@@ -51,7 +50,6 @@ namespace Tests
             Assert.True(Host.Find("Block2a"));
         }
 
-        // Job 10
         [Fact]
         public void StayingInParkingAreasParksThemAndCompletesTheLevel()
         {
@@ -87,7 +85,6 @@ namespace Tests
             Assert.False(Active("SuccessDialog"));
         }
 
-        // Job 11
         [Fact]
         public void TheLevelTimeCountsDownAndFailsWhenUp()
         {
@@ -123,7 +120,6 @@ namespace Tests
             Assert.False(Active("FailDialog"));
         }
 
-        // Job 12
         [Fact]
         public void PausingStopsGameTimeAndResumingRestartsIt()
         {
@@ -140,7 +136,6 @@ namespace Tests
             Assert.Equal(paused - 1, time.levelTimeRemaining, 2);
         }
 
-        // Job 13
         [Fact]
         public void AHardHitLowersHealthAndTheBarFollows()
         {
@@ -181,7 +176,6 @@ namespace Tests
             Assert.Equal("75 %", Find<TextMesh>("HealthText").text);
         }
 
-        // Job 14
         [Fact]
         public void TheCarsTravelIsSummedAndShownInMetres()
         {
@@ -191,7 +185,6 @@ namespace Tests
             Assert.Equal("17 m", Find<Text>("DistanceText").text);
         }
 
-        // Job 15
         [Fact]
         public void SwitchingVehiclesActivatesOneAndByVehicleScores()
         {
@@ -209,7 +202,6 @@ namespace Tests
             Assert.Equal(10, GameManager.Instance.HighScore);
         }
 
-        // Job 16
         [Fact]
         public void TheEnvironmentChangesByCallAndByLevel()
         {
@@ -252,7 +244,6 @@ namespace Tests
             Assert.False(Active("MainLight"));
         }
 
-        // Job 17
         [Fact]
         public void TheVRCursorFollowsTheMouseAndPassesPointerEvents()
         {
