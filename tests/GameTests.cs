@@ -210,9 +210,8 @@ namespace Tests
         [Fact]
         public void ReplayingAnEarlierLevelUnlocksNoMore()
         {
-            Boot();
+            PlayLevel(1);
             GameManager.Instance.UnlockedLevel = 2;
-            Run("click ModeSelection DayMode", "frames 2", "click LevelSelection OnLevelSelect 1", "frames 12");
             Run("click LevelManager levelComplete Level1");
 
             Assert.True(Active("SuccessDialog"));
